@@ -1,0 +1,21 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class LandOnPlanet : MonoBehaviour {
+
+
+
+    void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag == "Player")
+        {
+            GameController.S.fromPlanet = true;
+            // Store the position of the player's parent, because loadFromPlanet later pushes the
+            // ship back out from the planet centre.
+            GameController.S.setPosition(other.gameObject.transform.parent.gameObject.transform.position);
+
+            GameController.S.setPlanetPosition(gameObject.transform.position);
+            SceneManager.LoadScene("_Landing");
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using UnityEngine;
+
+public class OreReward : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	}
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+
+
+    void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag == "Player")
+        {
+            // Each pickup adds one ore.
+            GameController.S.addNumberOre();
+            Destroy(this.gameObject);
+        }
+    }
+
+    /// <summary>
+    /// The Stay handler catches a player who is already overlapping the reward.
+    /// </summary>
+    void OnTriggerStay(Collider other)
+    {
+        if (other.gameObject.tag == "Player")
+        {
+            GameController.S.addNumberOre();
+            Destroy(this.gameObject);
+        }
+    }
+}

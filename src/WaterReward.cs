@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class WaterReward : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	}
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag == "Player")
+        {
+            // Each pickup adds one unit of water, which is worth 125 health.
+            GameController.S.addWater(1);
+            Destroy(this.gameObject);
+        }
+    }
+
+    /// <summary>
+    /// The Stay handler collects the water when the player is already overlapping it.
+    /// </summary>
+    void OnTriggerStay(Collider other)
+    {
+        if (other.gameObject.tag == "Player")
+        {
+            GameController.S.addWater(1);
+            Destroy(this.gameObject);
+        }
+    }
+}
