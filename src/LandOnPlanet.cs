@@ -10,6 +10,7 @@ public class LandOnPlanet : MonoBehaviour {
         if (other.gameObject.tag == "Player")
         {
             GameController.S.fromPlanet = true;
+            PlayerController.S.land = true;
             // Store the position of the player's parent, because loadFromPlanet later pushes the
             // ship back out from the planet centre.
             GameController.S.setPosition(other.gameObject.transform.parent.gameObject.transform.position);

@@ -21,8 +21,8 @@ public class PlayerController : MonoBehaviour {
     public float fallForce= 50f;
 
     //L/R for 90.
-    public Quaternion TURNLEFT= Quaternion.Euler(0,90,0);
-    public Quaternion TURNRIGHT= Quaternion.Euler(0,-90,0);
+    public Quaternion TURNLEFT= Quaternion.Euler(0,-90,0);
+    public Quaternion TURNRIGHT= Quaternion.Euler(0,90,0);
 
     public static PlayerController S;
 
@@ -70,7 +70,7 @@ public class PlayerController : MonoBehaviour {
         CheatDestination();
         CheatPlanet();
         CheatEnemy1();
-        CheatEnemy1();
+        CheatEnemy2();
 
         CheatReloadLevel1();
 	}
@@ -177,12 +177,11 @@ public class PlayerController : MonoBehaviour {
 
         if (horizontal < 0)
         {
-            // Only the right turn scales with the current speed.
             velocity += Left * horizontalForceConst*(-horizontal);
         }
         else if(horizontal>0)
         {
-            velocity += Right * horizontalForceConst * horizontal*Mathf.Abs(velocity.magnitude);
+            velocity += Right * horizontalForceConst * horizontal;
         }
 
         
@@ -209,7 +208,7 @@ public class PlayerController : MonoBehaviour {
     {
         // The ship moves to 1.3 times its offset from the planet centre, so it ends up outside the
         // planet's trigger.
-        Vector3 back = (gameObject.transform.position - GameController.S.planetCenter);
+        Vector3 back = (GameController.S.enterPosition - GameController.S.planetCenter);
         transform.position = GameController.S.planetCenter + back * 1.3f;
         transform.parent.FindChild("PositionPlayer").transform.position = transform.position;
     }

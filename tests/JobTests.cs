@@ -47,6 +47,19 @@ public class JobTests
         Play("LeftShift");
         PlayerController.S.Playercontrol_1();
         Assert.Equal(Vector3.zero, PlayerController.S.rigid.velocity);
+
+        // A turns the moving ship left and D right, alike.
+        Vector3 left = Turned("A");
+        Assert.True(left.x < 0, $"{left}");
+        AssertNear(new Vector3(-left.x, left.y, left.z), Turned("D"));
+    }
+
+    private static Vector3 Turned(string key)
+    {
+        Engine.Begin("_Intro_Scene");
+        Play("30 W");
+        Play("20 W " + key);
+        return Ship;
     }
 
     [Fact]
@@ -54,8 +67,10 @@ public class JobTests
     {
         Play("F1");
         AssertNear(new Vector3(-1, 5, 1597), Ship);
-        Play("F3");
+        Play("F4");
         Assert.True(PlayerController.S.land);
+        AssertNear(new Vector3(0, 0, 1250), Ship);
+        Play("F3");
         AssertNear(new Vector3(0, 0, 1300), Ship);
         Play("F2");
         AssertNear(new Vector3(0, 0, 600), Ship);
@@ -126,7 +141,9 @@ public class JobTests
         ToPlanet();
         Assert.EndsWith("LifeNum=5 Money=200 $ OreNum=3 Health=1000 Timer=00:29", Play(""));
         Assert.Equal("_Loading", Play("300 W"));
-        Assert.StartsWith("_Intro_Scene ", Play("61"));
+        Play("61");
+        // Beside the planet (0, 0, 650): planet + 1.3 x (entry (0, 0, 600) - planet).
+        Assert.StartsWith("_Intro_Scene (0.0, 0.0, 585.0)", Play(""));
     }
 
     [Fact]
