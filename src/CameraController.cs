@@ -16,7 +16,7 @@ public class CameraController : MonoBehaviour
 		differenceToPlayer = gameObject.transform.position - PlayerController.S.gameObject.transform.position;
 		// The history holds about half a second of frames, measured with the first frame's
 		// deltaTime; at 60 fps that is 30 entries.
-		num = (int)(0.5f/Time.deltaTime);
+		num = Mathf.Max(1, (int)(0.5f/Time.deltaTime));
 		historyData = new Vector3[num];
 		for (int i = 0; i < num; i++)
 		{

@@ -43,7 +43,7 @@ public class PlayerController : MonoBehaviour {
     {
         // The history holds about 0.2 s of horizontal velocities, sized from the first frame's
         // deltaTime; at 60 fps that is 12 entries.
-        num= (int)(0.2f / Time.deltaTime);
+        num= Mathf.Max(1, (int)(0.2f / Time.deltaTime));
         historyData = new Vector3[num];
         for (int i = 0; i < num; i++)
         {

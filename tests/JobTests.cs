@@ -52,6 +52,12 @@ public class JobTests
         Vector3 left = Turned("A");
         Assert.True(left.x < 0, $"{left}");
         AssertNear(new Vector3(-left.x, left.y, left.z), Turned("D"));
+
+        // A slow first frame still leaves the ship's and the camera's histories an entry.
+        Engine.Begin("_Intro_Scene");
+        Engine.Frame(0.6f);
+        Play("2 W");
+        Assert.True(Ship.z > 0, $"{Ship}");
     }
 
     private static Vector3 Turned(string key)

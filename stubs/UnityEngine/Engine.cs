@@ -41,9 +41,10 @@ namespace UnityEngine
             Load(scene);
         }
 
-        // One frame in the engine's order.
-        public static void Frame()
+        // One frame in the engine's order; a slow frame takes longer than the usual 1/60 s.
+        public static void Frame(float seconds = 1f / 60f)
         {
+            Time.deltaTime = seconds;
             Time.time += Time.deltaTime;
             Physics.Step();
             foreach (MonoBehaviour script in Active<MonoBehaviour>().Where(s => !s.started))
@@ -135,7 +136,7 @@ namespace UnityEngine
     {
         public static float time { get; internal set; }
 
-        public static float deltaTime => 1f / 60f;
+        public static float deltaTime { get; internal set; } = 1f / 60f;
     }
 
     public static class Input

@@ -100,5 +100,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Abs(float f) => Math.Abs(f);
+
+        public static int Max(int a, int b) => Math.Max(a, b);
     }
 }
