@@ -19,10 +19,11 @@ public static class Scenes
         Make("GameController").AddComponent<GameController>();
         GameObject player = Make("Player");
         GameObject ship = Make("Ship", Vector3.zero, player);
+        ship.tag = "Player";
         ship.AddComponent<Rigidbody>();
+        Sphere(ship, 1, false);
         // Set as the inspector would: the script leaves it at 0.
         ship.AddComponent<PlayerController>().horizontalForceConst = 0.05f;
-        Sphere(Make("Hull", Vector3.zero, ship), 1, false).gameObject.tag = "Player";
         Make("PositionPlayer", Vector3.zero, player);
         Make("Main Camera", new Vector3(0, 4, -10)).AddComponent<CameraController>();
         Make("Minimap Camera", new Vector3(0, 100, 0)).AddComponent<MinimapCameraController>();

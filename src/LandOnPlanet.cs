@@ -11,9 +11,9 @@ public class LandOnPlanet : MonoBehaviour {
         {
             GameController.S.fromPlanet = true;
             PlayerController.S.land = true;
-            // Store the position of the player's parent, because loadFromPlanet later pushes the
-            // ship back out from the planet centre.
-            GameController.S.setPosition(other.gameObject.transform.parent.gameObject.transform.position);
+            // Store the ship's position, because loadFromPlanet later pushes the ship back out from
+            // the planet centre.
+            GameController.S.setPosition(other.gameObject.transform.position);
 
             GameController.S.setPlanetPosition(gameObject.transform.position);
             SceneManager.LoadScene("_Landing");
