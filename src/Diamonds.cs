@@ -22,6 +22,8 @@ public class Diamonds : MonoBehaviour {
         if (other.gameObject.tag == "Player")
         {
             GameController.S.addMoney(value);
+            // Destroy waits for the end of the frame; inactive, it gets no Stay message before then.
+            gameObject.SetActive(false);
             Destroy(this.gameObject);
         }
     }
@@ -35,6 +37,7 @@ public class Diamonds : MonoBehaviour {
         if (other.gameObject.tag == "Player")
         {
             GameController.S.addMoney(value);
+            gameObject.SetActive(false);
             Destroy(this.gameObject);
         }
     }

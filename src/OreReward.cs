@@ -20,6 +20,8 @@ public class OreReward : MonoBehaviour {
         {
             // Each pickup adds one ore.
             GameController.S.addNumberOre();
+            // Destroy waits for the end of the frame; inactive, it gets no Stay message before then.
+            gameObject.SetActive(false);
             Destroy(this.gameObject);
         }
     }
@@ -32,6 +34,7 @@ public class OreReward : MonoBehaviour {
         if (other.gameObject.tag == "Player")
         {
             GameController.S.addNumberOre();
+            gameObject.SetActive(false);
             Destroy(this.gameObject);
         }
     }

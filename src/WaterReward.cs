@@ -18,6 +18,8 @@ public class WaterReward : MonoBehaviour {
         {
             // Each pickup adds one unit of water, which is worth 125 health.
             GameController.S.addWater(1);
+            // Destroy waits for the end of the frame; inactive, it gets no Stay message before then.
+            gameObject.SetActive(false);
             Destroy(this.gameObject);
         }
     }
@@ -30,6 +32,7 @@ public class WaterReward : MonoBehaviour {
         if (other.gameObject.tag == "Player")
         {
             GameController.S.addWater(1);
+            gameObject.SetActive(false);
             Destroy(this.gameObject);
         }
     }
