@@ -33,13 +33,12 @@ public class CameraController : MonoBehaviour
 		
 		// Only the horizontal velocity counts, so the camera direction ignores climbing and
 		// falling.
-		Vector3 position = PlayerController.S.rigid.velocity;
-		Vector3 vel = new Vector3(position.x,0,position.z);
+		Vector3 velocity = PlayerController.S.rigid.velocity;
 		for (int i = 0; i < num-1; i++)
 		{
 			historyData[i] = historyData[i + 1];
 		}
-		historyData [num - 1] = new Vector3(position.x, 0, position.z);
+		historyData [num - 1] = new Vector3(velocity.x, 0, velocity.z);
 
 		velHist = Vector3.zero;
 		for (int i = 0; i < num; i++)
